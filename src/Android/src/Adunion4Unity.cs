@@ -23,6 +23,8 @@ public class Adunion4Unity
                 mAndroidAdClass = new AndroidJavaClass(AdndroidAdPackageName);
             if (mAndroidPayClass == null)
                 mAndroidPayClass = new AndroidJavaClass(AndroidPayClassName);
+            if (mAndroidGameApiClass == null)
+                mAndroidGameApiClass = new AndroidJavaClass(AdndroidGameApiPackageName);
             
             if (mActivity == null)
             {
@@ -89,6 +91,9 @@ public class Adunion4Unity
 
     //---------------------------------------------------------------------
     public void ShowBanner(string position) {
+        Debug.Log("+++ ShowBanner: " + position);
+        if (mAndroidAdClass != null)
+            mAndroidAdClass.CallStatic("showBannerAd", mActivity, position);
     }
 
     //Close Banner
