@@ -97,4 +97,25 @@ public class Adunion4UnityTests
         Assert.Contains("AcadeAnkle showAlertDialog(hey)", output);
         Assert.Contains("GameApi removePage()", output);
     }
+
+    [Fact]
+    public void OnlyAPaidChargeHandsItsTextToTheCallbackOnce()
+    {
+        string got = null;
+        AdPayCallback.Instance.SetCallback(s => got += s);
+        Assert.Contains("handleResult: 0,3,", Output(() => ad.Pay(3)));
+        ad.Pay(3, "gems");
+        Assert.Null(got);
+        buycoms.anyacademic.BuyAnkleAcademic.paid = true;
+        try
+        {
+            ad.Pay(3, "gems");
+            ad.Pay(3, "gems");
+        }
+        finally { buycoms.anyacademic.BuyAnkleAcademic.paid = false; }
+        Assert.Equal("gems", got);
+        AdPayCallback.Instance.SetCallback(s => got = s);
+        AdPayCallback.Instance.handleResult("");
+        Assert.Equal("gems", got);
+    }
 }
