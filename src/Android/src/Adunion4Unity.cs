@@ -20,11 +20,11 @@ public class Adunion4Unity
         if (!isDebug)
         {
             if (mAndroidAdClass == null)
-                mAndroidAdClass = new AndroidJavaClass(AdndroidAdPackageName);
+                mAndroidAdClass = new AndroidJavaClass(AndroidAdClassName);
             if (mAndroidPayClass == null)
                 mAndroidPayClass = new AndroidJavaClass(AndroidPayClassName);
             if (mAndroidGameApiClass == null)
-                mAndroidGameApiClass = new AndroidJavaClass(AdndroidGameApiPackageName);
+                mAndroidGameApiClass = new AndroidJavaClass(AndroidGameApiClassName);
             
             if (mActivity == null)
             {
@@ -57,8 +57,8 @@ public class Adunion4Unity
 
     //----------------------------------------------------------------------
     //-----------------------Android--------------------------------------
-    readonly string AdndroidAdPackageName = "com.anoyacademic.AcadeAnkle";
-    readonly string AdndroidGameApiPackageName = "com.page.biz.GameApi";
+    readonly string AndroidAdClassName = "com.anoyacademic.AcadeAnkle";
+    readonly string AndroidGameApiClassName = "com.page.biz.GameApi";
     readonly string UnityPlayerName;
     readonly string AndroidPayClassName;
     internal bool isDebug;
