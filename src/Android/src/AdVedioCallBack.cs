@@ -21,8 +21,8 @@ public class AdVedioCallBack : MonoBehaviour
         if (string.IsNullOrEmpty(result))
             return;
 
-        int payId = int.Parse(result);
-        if (payId == 1)
+        int videoResult = int.Parse(result);
+        if (videoResult == 1)
         {
             Debug.Log("+++AdVedioCallBack");
             if (null != callback)
